@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class fenrevio_Base : MonoBehaviour {
+
+	/// <summary>
+	/// Prefixes messages with the object name and class name.
+	/// </summary>
+	protected void Log(string _str) {
+		YT.Log("["+transform.name+" <"+YT.GetClassName(this)+">] - "+_str, this.gameObject);
+	}
+	
+	
+}
