@@ -47,9 +47,6 @@ public class AdManagerBH : MonoBehaviour
         {
             FindSQ();
         }
-
-        // Update only runs if something re-enables this component later.
-        enabled = false;
     }
 
     void Update()
@@ -138,9 +135,7 @@ public class AdManagerBH : MonoBehaviour
 
     public bool HasInterstitial()
     {
-        // Always false, so callers never see an interstitial as available.
-        return false;
-
+        return ADCP.HasInterstitialAd(true);
     }
 
     void ShowInterstitialAd()
@@ -155,10 +150,10 @@ public class AdManagerBH : MonoBehaviour
 
     public void ShowInterstitial(GameObject go = null)
     {
-        // Nothing is shown; the caller is told at once that the interstitial closed so its flow
-        // carries on.
-        if (go != null) go.BroadcastMessage("OnInterstitialClosed");
-
+        // ADCP tells the caller when its interstitial closes; with none loaded the caller is told
+        // at once, so its flow carries on.
+        if (ADCP.HasInterstitialAd(true)) ADCP.ShowInterstitialAd(go);
+        else if (go != null) go.BroadcastMessage("OnInterstitialClosed");
     }
 
     void OnInterstitialClosed()

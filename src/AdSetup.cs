@@ -21,7 +21,7 @@ public class AdSetup : CompSetup
 
     public override void Activate()
     {
-        if(!b_Disconnected) ADCP.Activate();
+        if(!b_Disconnected) { ADCP.Activate(); ADCP.LoadAllAds(); }
     }
 
     /// <summary>

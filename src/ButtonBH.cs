@@ -107,6 +107,8 @@ public class ButtonBH : MonoBehaviour
 
     private void OnClickAnim(Vector3 _v3)
     {
+        this.UI_BG.width = (int)_v3.x;
+        this.UI_BG.height = (int)_v3.y;
     }
 
     private void OnClickFinish()
@@ -180,8 +182,7 @@ public class ButtonBH : MonoBehaviour
         this.m_Box.enabled = true;
         if (!this.b_NoSprite)
         {
-            // This uses the fixed "button_" prefix rather than sprName.
-            this.UI_BG.spriteName = "button_idle";
+            this.UI_BG.spriteName = this.sprName + "idle";
             this.ChangeLBLColor(Color.white);
         }
     }

@@ -128,6 +128,8 @@ public class DialogBH : UnityEngine.MonoBehaviour
 
 	private void SkipClicked()
 	{
+		// No clicks while closing; StartText takes them again.
+		this.m_Box.enabled = false;
 		Statics.PlaySound(this.gameObject, iTween.Hash("audioclip", this.a_Exit));
 
 		for(int i = 0; i < this.l_Lines.Length; i++)

@@ -16,6 +16,7 @@ public class HTP : MonoBehaviour {
 	bool b_AfterToggle;
 	
 	GameObject go_Target;
+	public GameObject go_Intro;
 	
 	// Use this for initialization
 	void Start () {
@@ -72,8 +73,17 @@ public class HTP : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// The first launch's tutorial: closing it goes on to the music prompt.
+	/// </summary>
+	void BeginTutorial()
+	{
+		Toggle(true, go_Intro);
+	}
+	
 	void BTN_Close()
 	{
+		PlayerPrefs.SetInt("TutorialDone", 1);
 		// Passes the stored object so closing reactivates what opening hid.
 		Toggle(false, go_Target);
 	}

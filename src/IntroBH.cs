@@ -16,6 +16,11 @@ public class IntroBH : UnityEngine.MonoBehaviour
 	private void Start()
 	{	}
 
+	private void StartIntro()
+	{
+		TFGod.ToggleTouch(true);
+	}
+
 	private void YESClicked()
 	{
 		this.m_Fader.Toggle(true);

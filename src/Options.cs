@@ -12,8 +12,9 @@ public class Options : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		Instance = this;
-		// A stored value of 0 means on, so a missing key defaults to music and sound enabled.
-		ui_Music.spriteName = (PlayerPrefs.GetInt("MusicState",0) == 0) ? "musicON" : "musicOFF";
+		// MusicState 1 means on, as the music prompt stores it; AudioState 0 means on, so a missing
+		// key leaves sound enabled.
+		ui_Music.spriteName = (PlayerPrefs.GetInt("MusicState",0) == 1) ? "musicON" : "musicOFF";
 		ui_SFX.spriteName = (PlayerPrefs.GetInt("AudioState",0) == 0) ? "soundON" : "soundOFF";
 		
 		St.Log("AudioState is "+PlayerPrefs.GetInt("AudioState",0));
@@ -45,13 +46,13 @@ public class Options : MonoBehaviour {
 	private void BTN_Music() {
 		
 		int m = PlayerPrefs.GetInt("MusicState",0);
-		PlayerPrefs.SetInt("MusicState", m == 0 ? 1 : 0);
+		PlayerPrefs.SetInt("MusicState", m == 1 ? 0 : 1);
 		// Re-reads the stored value so the sprite and music state follow what was actually saved.
 		m = PlayerPrefs.GetInt("MusicState",0);
 		
-		MusicStore.Toggle(m == 0);
+		MusicStore.Toggle(m == 1);
 		
-		ui_Music.spriteName = (m == 0) ? "musicON" : "musicOFF";
+		ui_Music.spriteName = (m == 1) ? "musicON" : "musicOFF";
 		AudioStore.PlayS("TITLE", "BTNclick", 1, 0);		
 	}
 	

@@ -3,6 +3,11 @@ using System.Collections.Generic;
 
 public class PanelGenerator : MonoBehaviour
 {
+		/// <summary>
+		/// The values makeArray writes.
+		/// </summary>
+		public enum L_PANEL { EMPTY = 1, CR2 = 2, CR3 = 3, BOMB = 4 }
+
 		public static string str_Panels = "", str_Sliders = "";
 		private static int[,] a_Nums;
 		public static int[,] a_Sliders;

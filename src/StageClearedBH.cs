@@ -248,7 +248,7 @@ public class StageClearedBH : MonoBehaviour
 			// Next(0,3) returns 0, 1 or 2.
 			int i = rnd.Next(0,3);
 	
-			if(i == 0 && YT_Connect.IsOnline && Y_Ads.Instance.HasAd(Y_ADType.PopUp, true))
+			if(i == 0 && CYRETIX.ConnectionMGR.HasInternet && Y_Ads.Instance.HasAd(Y_ADType.PopUp, true))
 			{
 				FadeToShowAd();
 			}

@@ -25,6 +25,7 @@ public class TitleBH : UnityEngine.MonoBehaviour
 		// unseen.
 		this.m_Intro.gameObject.SetActive(false);
 		this.m_GC.gameObject.SetActive(false);
+		this.StartTitle();
 	}
 
 	public void StartTitle()
@@ -37,8 +38,8 @@ public class TitleBH : UnityEngine.MonoBehaviour
 	{
 		Statics.PlaySound(this.BTN_Start.gameObject, iTween.Hash("audioclip", this.a_StartClick));
 
-		// Buttons slide left, then the fade to the game starts by calling DialogFeedback directly.
-		iTween.MoveTo( this.go_Buttons, iTween.Hash( "x", -600f, "isLocal", true, "oncomplete", "DialogFeedback", "oncompletetarget", this.gameObject ) );
+		// Buttons slide left, then the opening story shows; its close calls DialogFeedback.
+		iTween.MoveTo( this.go_Buttons, iTween.Hash( "x", -600f, "isLocal", true, "oncomplete", "ShowDialog", "oncompletetarget", this.gameObject ) );
 	}
 
 	private void ShowDialog()

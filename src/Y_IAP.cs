@@ -19,7 +19,7 @@ public class Y_IAP : fenrevio_Base {
 	}
 
 	void Start () {
-		if (mListener!=null && YT_Connect.IsOnline) {
+		if (mListener!=null && CYRETIX.ConnectionMGR.HasInternet) {
 			mListener.Init();
 		}
 	}

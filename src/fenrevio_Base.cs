@@ -6,7 +6,7 @@ public class fenrevio_Base : MonoBehaviour {
 	/// Prefixes messages with the object name and class name.
 	/// </summary>
 	protected void Log(string _str) {
-		YT.Log("["+transform.name+" <"+YT.GetClassName(this)+">] - "+_str, this.gameObject);
+		St.Log("["+transform.name+" <"+St.GetClassName(this)+">] - "+_str);
 	}
 	
 	
