@@ -10,7 +10,7 @@ public static class Program
 	public static void Main()
 	{
 		Engine.Activate(Scene.Build());
-		Engine.Run(1f);
+		Engine.Run(2f);
 		Console.WriteLine("Ready. Commands: click NAME, send NAME METHOD [ARG], wait SECONDS, show, quit");
 
 		string line;

@@ -31,6 +31,7 @@ public class AppRating : MonoBehaviour {
 			Instance.go_Target = go;
 		}
 		Instance.go_Window.SetActive(b);
+		TFGod.ToggleTouch(b);
 		if (!b && Instance.go_Target != null) {
 			Instance.go_Target.SendMessage("OnAppRatingClosed");
 		}
