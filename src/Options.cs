@@ -46,7 +46,7 @@ public class Options : MonoBehaviour {
 	private void BTN_Music() {
 		
 		int m = PlayerPrefs.GetInt("MusicState",0);
-		PlayerPrefs.SetInt("MusicState", m == 1 ? 0 : 1);
+		PlayerPrefs.SetInt("MusicState", m == 0 ? 1 : 0);
 		// Re-reads the stored value so the sprite and music state follow what was actually saved.
 		m = PlayerPrefs.GetInt("MusicState",0);
 		
