@@ -85,6 +85,10 @@ public class GameTests : SceneTest
 		Assert.True(Get<UILabel>("SC_Score").enabled);
 		Assert.Equal(Text("Score"), Text("SC_Score"));
 		Assert.Equal(PanelsOf(2, 3).Count.ToString(), Text("SC_Panels"));
+		int bonus = PanelsOf(2, 3).Sum(p => Get<PanelBH>(p).GetNum() * 100);
+		Assert.True(Get<UILabel>("SC_Bonus").enabled);
+		Assert.Equal(bonus.ToString(), Text("SC_Bonus"));
+		Assert.Equal((2 * bonus).ToString(), Text("SC_Score"));
 		Assert.Contains(AnalyticsService.Tracker.Events, e => e.StartsWith("LevelComplete | LVL 1 "));
 		Assert.True(CanClick("SC_Next"));
 
@@ -92,6 +96,17 @@ public class GameTests : SceneTest
 		Assert.Equal("2", Text("Level"));
 		Assert.Equal("gate_2", Get<UISprite>("Gate").spriteName);
 		Assert.True(PanelBH.b_Touchable);
+	}
+
+	[Fact]
+	public void UncoveringAnEmptyPanelLosesThePerfectBonus()
+	{
+		StartRun();
+		Click(PanelsOf(1).First(), 0.1f);
+		ClearLevel();
+		Assert.False(Get<UILabel>("SC_Bonus").enabled);
+		Assert.Equal((PanelsOf(2, 3).Count + 1).ToString(), Text("SC_Panels"));
+		Assert.Equal(Text("Score"), Text("SC_Score"));
 	}
 
 	[Fact]

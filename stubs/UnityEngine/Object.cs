@@ -51,8 +51,6 @@ namespace UnityEngine
 			Engine.Refresh(copy);
 			return original is Component ? (Object)map[original] : copy;
 		}
-
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 	}
 
 	public sealed class GameObject : Object
@@ -72,7 +70,6 @@ namespace UnityEngine
 			Engine.s_Objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return m_ActiveSelf; } }
 		public bool activeInHierarchy
 		{
@@ -86,11 +83,9 @@ namespace UnityEngine
 			Engine.Refresh(this);
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
-		public Component AddComponent(Type type)
+		public T AddComponent<T>() where T : Component
 		{
-			Component c = (Component)Activator.CreateInstance(type);
+			T c = Activator.CreateInstance<T>();
 			c.Attach(this);
 			m_Components.Add(c);
 			Engine.Refresh(this);
@@ -144,8 +139,6 @@ namespace UnityEngine
 			if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
-
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
 		/// <summary>Calls the method on this object and its active children.</summary>
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
@@ -252,11 +245,12 @@ namespace UnityEngine
 		/// <summary>Copies the fields a scene would hold, pointing references into the clone.</summary>
 		internal static void CopyFields(Component from, Component to, Dictionary<object, object> map)
 		{
-			for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
+			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 			{
+				if (t == typeof(MonoBehaviour)) continue;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.Name.StartsWith("m_Awoken") || f.Name == "m_Started" || f.Name == "m_EnableCalled") continue;
+					if (f.IsInitOnly) continue;
 					object v = f.GetValue(from);
 					object mapped;
 					if (v != null && map.TryGetValue(v, out mapped)) v = mapped;
@@ -296,8 +290,6 @@ namespace UnityEngine
 			if (value != null) value.m_Children.Add(this);
 		}
 
-		public int childCount { get { return m_Children.Count; } }
-		public Transform GetChild(int i) { return m_Children[i]; }
 		internal Transform[] Children() { return m_Children.ToArray(); }
 
 		/// <summary>World position: the parents' offsets added up (the scenes here are unrotated and unscaled).</summary>
@@ -330,8 +322,6 @@ namespace UnityEngine
 		internal bool m_Awoken;
 		internal bool m_Started;
 		internal bool m_EnableCalled;
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	/// <summary>The engine's player loop, played by the host (and the tests): frames, timers, reloads.</summary>

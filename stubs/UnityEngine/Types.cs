@@ -127,7 +127,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Write(message, LogType.Log); }
-		public static void LogWarning(object message) { Write(message, LogType.Warning); }
 		public static void LogError(object message) { Write(message, LogType.Error); }
 		public static void LogException(Exception e) { Write(e, LogType.Exception); }
 
@@ -283,12 +282,11 @@ namespace UnityEngine
 	public class GUIStyleState { public Texture2D background; }
 	public class GUIStyle { public GUIStyleState normal = new GUIStyleState(); }
 
-	/// <summary>Immediate-mode GUI: nothing is drawn here; the last box drawn is kept for a look.</summary>
+	/// <summary>Immediate-mode GUI: nothing is drawn here.</summary>
 	public static class GUI
 	{
 		public static Color color = Color.white;
-		public static Rect lastBox;
-		public static void Box(Rect position, string text, GUIStyle style) { lastBox = position; }
+		public static void Box(Rect position, string text, GUIStyle style) { }
 	}
 
 	public class BoxCollider : Behaviour
