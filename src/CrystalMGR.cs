@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The level's 2s and 3s found so far against their counts.
+/// The level's 2s and 3s found so far against their counts (the total, a sum of values, is
+/// PanelManager's to check).
 /// </summary>
 public class CrystalMGR : MonoBehaviour
 {
@@ -9,8 +10,6 @@ public class CrystalMGR : MonoBehaviour
 	public UILabel lbl_Cr2;
 	public UILabel lbl_Cr3;
 
-	private int i_Total;
-	private int i_Found;
 	private int i_NumCr2;
 	private int i_NumCr3;
 	private int i_FoundCr2;
@@ -23,10 +22,8 @@ public class CrystalMGR : MonoBehaviour
 
 	public void Setup(int _total, int _numCr2, int _numCr3)
 	{
-		i_Total = _total;
 		i_NumCr2 = _numCr2;
 		i_NumCr3 = _numCr3;
-		i_Found = 0;
 		i_FoundCr2 = 0;
 		i_FoundCr3 = 0;
 		UpdateLabels();
@@ -34,7 +31,6 @@ public class CrystalMGR : MonoBehaviour
 
 	public void Add(int _num)
 	{
-		i_Found += _num;
 		if (_num == (int)PanelGenerator.L_PANEL.CR2) i_FoundCr2++;
 		else if (_num == (int)PanelGenerator.L_PANEL.CR3) i_FoundCr3++;
 		UpdateLabels();
