@@ -162,7 +162,7 @@ namespace UnityEngine
 			foreach (Component c in m_Components.ToArray())
 			{
 				if (!(c is MonoBehaviour) || c.m_Destroyed) continue;
-				MethodInfo m = Engine.FindMethod(c.GetType(), methodName, value);
+				MethodInfo m = Engine.FindMethod(c.GetType(), methodName);
 				if (m == null) continue;
 				any = true;
 				ParameterInfo[] ps = m.GetParameters();
@@ -356,7 +356,7 @@ namespace UnityEngine
 				if (child.gameObject.m_ActiveCached != child.gameObject.activeInHierarchy || child.gameObject.activeInHierarchy) Refresh(child.gameObject);
 		}
 
-		internal static MethodInfo FindMethod(Type type, string name, object value)
+		internal static MethodInfo FindMethod(Type type, string name)
 		{
 			string key = type.FullName + ":" + name;
 			MethodInfo found;
@@ -370,7 +370,7 @@ namespace UnityEngine
 
 		internal static void Call(MonoBehaviour mb, string name)
 		{
-			MethodInfo m = FindMethod(mb.GetType(), name, null);
+			MethodInfo m = FindMethod(mb.GetType(), name);
 			if (m != null && m.GetParameters().Length == 0) Invoke(mb, m, null);
 		}
 
