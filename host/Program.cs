@@ -11,7 +11,7 @@ public static class Program
 	{
 		Engine.Activate(Scene.Build());
 		Engine.Run(2f);
-		Console.WriteLine("Ready. Commands: click NAME, send NAME METHOD [ARG], wait SECONDS, show, quit");
+		Console.WriteLine("Ready. Commands: click NAME, wait SECONDS, show, quit");
 
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -34,12 +34,6 @@ public static class Program
 				GameObject target = GameObject.Find(words[1]);
 				if (target == null) return "no active object named " + words[1];
 				return UICamera.Click(target) ? "clicked " + words[1] : words[1] + " can't be clicked now";
-			case "send":
-				if (words.Length < 3) return "usage: send NAME METHOD [ARG]";
-				GameObject receiver = FindAny(words[1]);
-				if (receiver == null) return "no object named " + words[1];
-				receiver.SendMessage(words[2], words.Length > 3 ? words[3] : null);
-				return "sent " + words[2] + " to " + words[1];
 			case "wait":
 				if (words.Length < 2 || !float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) return "usage: wait SECONDS";
 				Engine.Run(seconds);
@@ -51,19 +45,12 @@ public static class Program
 		}
 	}
 
-	static GameObject FindAny(string name)
-	{
-		GameObject found = GameObject.Find(name);
-		if (found != null) return found;
-		foreach (GameObject go in Engine.Objects()) if (go.name == name) return go;
-		return null;
-	}
-
-	/// <summary>The renderer's stand-in: visible labels and sprites, and what can be clicked now.</summary>
+	/// <summary>The renderer's and speakers' stand-in: visible labels and sprites, sounds playing (clip@volume), and what can be clicked now.</summary>
 	public static string Show()
 	{
 		List<string> labels = new List<string>();
 		List<string> sprites = new List<string>();
+		List<string> sounds = new List<string>();
 		List<string> clickable = new List<string>();
 		foreach (GameObject go in Engine.Objects())
 		{
@@ -72,8 +59,10 @@ public static class Program
 			if (label != null && label.isVisible && label.text != string.Empty) labels.Add((go.name == "Num" ? go.transform.parent.name : go.name) + "=\"" + label.text + "\"");
 			UISprite sprite = go.GetComponent<UISprite>();
 			if (sprite != null && sprite.isVisible) sprites.Add(go.name + ":" + sprite.spriteName);
+			AudioSource source = go.GetComponent<AudioSource>();
+			if (source != null && source.isPlaying) sounds.Add(source.clip.name + "@" + source.volume);
 			if (UICamera.CanHit(go)) clickable.Add(go.name);
 		}
-		return "labels: " + string.Join(", ", labels) + "\nsprites: " + string.Join(", ", sprites) + "\nclickable: " + string.Join(", ", clickable);
+		return "labels: " + string.Join(", ", labels) + "\nsprites: " + string.Join(", ", sprites) + "\nsounds: " + string.Join(", ", sounds) + "\nclickable: " + string.Join(", ", clickable);
 	}
 }

@@ -89,10 +89,11 @@ public class HUDManager : MonoBehaviour
 	{
 		PanelBH.b_Touchable = false;
 		m_Timer.SetActive(false);
-		m_Timer.AddToTotal();
 
 		AddScore(PanelManager.Instance.GetBonus());
+		// The summary takes the stage's own time: AddToTotal carries the total's minute into it.
 		m_SC.Setup(m_GC.i_Level, m_Timer.GetMin(), m_Timer.GetSec(), PanelManager.Instance.GetOpenedPanels(), PanelManager.Instance.GetBonus(), i_Score);
+		m_Timer.AddToTotal();
 		m_SC.ShowWindow();
 	}
 

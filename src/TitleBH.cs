@@ -31,6 +31,8 @@ public class TitleBH : UnityEngine.MonoBehaviour
 	public void StartTitle()
 	{
 		UnityEngine.Debug.Log("StartTitle");
+		// The fade-out begun at the start of a run ends after PrepareGC's Stop, leaving volume 0.
+		this.m_MC.setVolume(1f);
 		this.m_MC.Play();
 	}
 

@@ -99,6 +99,27 @@ public class GameTests : SceneTest
 	}
 
 	[Fact]
+	public void AStageClearedAfterTheRunPassesAMinuteShowsItsOwnTime()
+	{
+		StartRun();
+		Wait(50f);
+		ClearLevel();
+		Next();
+		Wait(15f);
+		ClearLevel();
+		Assert.StartsWith("00' 1", Text("SC_Time"));
+	}
+
+	[Fact]
+	public void TheTitleMusicPlaysAtFullVolumeAfterARun()
+	{
+		StartRun();
+		Click(PanelsOf(4).First(), 4f);
+		Assert.True(Get<AudioSource>("Title").isPlaying);
+		Assert.Equal(1f, Get<AudioSource>("Title").volume);
+	}
+
+	[Fact]
 	public void UncoveringAnEmptyPanelLosesThePerfectBonus()
 	{
 		StartRun();
@@ -218,5 +239,14 @@ public class GameTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("AudioState"));
 		Assert.Equal("soundOFF", Get<UISprite>("SoundIcon").spriteName);
 		Assert.True(AudioStore.b_Mute);
+	}
+
+	[Fact]
+	public void ALaunchWithSoundStoredOffPlaysNoSoundOnAClick()
+	{
+		PlayerPrefs.SetInt("AudioState", 1);
+		Start();
+		Click("Intro_YES", 0.05f);
+		Assert.DoesNotContain(Engine.Objects(), go => go.name.StartsWith("SFX "));
 	}
 }
