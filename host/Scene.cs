@@ -148,7 +148,9 @@ public static class Scene
 		// Music prompt
 		GameObject introGO = Obj("Intro", ui, false);
 		IntroBH intro = introGO.AddComponent<IntroBH>();
-		intro.m_Fader = fader;
+		// The prompt's own cover: it goes with the prompt when the title switches the prompt off.
+		intro.m_Fader = Obj("IntroFader", introGO, false).AddComponent<FaderBH>();
+		intro.m_Fader.t2d_Fade = fader.t2d_Fade;
 		intro.UI_Label = Label(introGO, "IntroLabel", "Play with music?");
 		intro.a_Click = Clip("intro_yes");
 		Button(introGO, "Intro_YES", "YES", introGO, "YESClicked", false, -100f);

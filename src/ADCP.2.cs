@@ -321,7 +321,7 @@ public partial class ADCP : MonoBehaviour {
 			}
 		}
 		if ( !change ) {
-			for ( int i1 = i_CurrentBannerIdx; i1 < a_Ads.Length; i1++ ) {
+			for ( int i1 = i_CurrentBannerIdx + 1; i1 < a_Ads.Length; i1++ ) {
 				if ( a_Ads[i1].HasBanner() && i1 != i_CurrentBannerIdx ) {
 					i_CurrentBannerIdx = i1;
 					change = true;

@@ -26,10 +26,10 @@ public class FXchild : MonoBehaviour
 
     protected void BM()
     {
-        // With no target nothing is sent and b_Active stays as it was.
-        if (go_Target != null)
+        // Sent once, when the effect first ends; b_Active is left to the effect, so a fade stays
+        // drawn. With no target nothing is sent.
+        if (go_Target != null && !b_Finished)
         {
-            b_Active = false;
             go_Target.BroadcastMessage(str_FunctionName);
         }
     }

@@ -141,6 +141,7 @@ public class Y_IAP_ListenerBase : fenrevio_Base {
 		if (l_Purchases.Count>0) {
 			Log("LogPurchases - Listing " + l_Purchases.Count + " purchases");
 			for (int i = 0; i < l_Purchases.Count; i++) {
+				if (l_Purchases[i] == null) continue;
 				Log("Purchase " + i + ": {" + 
 					"\n\tID: " + l_Purchases[i].id + 
 					"\n\tDev Payload: " + l_Purchases[i].payload + 

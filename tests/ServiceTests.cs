@@ -69,7 +69,7 @@ public class ServiceTests : SceneTest
 	}
 
 	[Fact]
-	public void AFlashFadesOutAndTellsItsTarget()
+	public void AFlashFadesOutAndAFadeStaysDrawnEachTellingItsTargetOnce()
 	{
 		Start();
 		FXflash flash = new GameObject("Flash").AddComponent<FXflash>();
@@ -80,6 +80,24 @@ public class ServiceTests : SceneTest
 		Wait(0.4f);
 		Assert.Contains("flash finished", Logs);
 		Assert.False(flash);
+
+		FaderBH fader = Get<FaderBH>("Fader");
+		fader.Toggle(true);
+		fader.SetupFadeTarget(Any("Fxdemo"), "AfterFade");
+		fader.FadeTo(1f, 0.2f);
+		Wait(0.5f);
+		GUI.color = new Color(1f, 1f, 1f, 0f);
+		Wait(0.1f);
+		Assert.Equal(1f, GUI.color.a);
+		Assert.Single(Logs, l => l == "fade finished");
+	}
+
+	[Fact]
+	public void ChangingTheBannerBeforeTheAdsHaveLoadedKeepsItHidden()
+	{
+		Engine.Activate(Scene.Build());
+		ADCP.instance.ChangeBanner();
+		Assert.False(ADCP.instance.IsBannerShown());
 	}
 
 	[Fact]

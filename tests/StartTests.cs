@@ -57,6 +57,9 @@ public class StartTests : SceneTest
 		Assert.False(Any("Intro").activeSelf);
 		Assert.True(CanClick("Title_Start"));
 		Assert.Equal(titleMusicPlays, Get<AudioSource>("Title").isPlaying);
+		GUI.color = new Color(1f, 1f, 1f, 0f);
+		Wait(0.1f);
+		Assert.Equal(0f, GUI.color.a);
 	}
 
 	[Fact]
