@@ -321,8 +321,8 @@ public partial class ADCP : MonoBehaviour {
 			}
 		}
 		if ( !change ) {
-			for ( int i1 = i_CurrentBannerIdx + 1; i1 < a_Ads.Length; i1++ ) {
-				if ( a_Ads[i1].HasBanner() && i1 != i_CurrentBannerIdx ) {
+			for ( int i1 = i_CurrentBannerIdx; i1 < a_Ads.Length; i1++ ) {
+				if ( i1 != i_CurrentBannerIdx && a_Ads[i1].HasBanner() ) {
 					i_CurrentBannerIdx = i1;
 					change = true;
 					break;
