@@ -52,9 +52,9 @@ public partial class ADCP : MonoBehaviour {
 
 	public static void Activate () {
 		// Enables every script on the object, the provider components included.
-		Component[] lisos = instance.gameObject.GetComponents <MonoBehaviour>();
-		foreach ( MonoBehaviour CYRETIX in lisos ) {
-			CYRETIX.enabled = true;  // >> Activate All CYRETIX_Scripts
+		MonoBehaviour[] scripts = instance.gameObject.GetComponents <MonoBehaviour>();
+		foreach ( MonoBehaviour script in scripts ) {
+			script.enabled = true;  // >> Activate All CYRETIX_Scripts
 		}
 	}
 
@@ -138,14 +138,14 @@ public partial class ADCP : MonoBehaviour {
 				}
 			}
 		}
-		// Counts providers that have finished, despite the name; when all have, banner index 0 is
-		// picked and the stored position is pushed to them.
+		// Counts providers that have finished; when all have, banner index 0 is picked and the
+		// stored position is pushed to them.
 		if ( b_Loading ) {
-			int unloadedCount = 0;
+			int doneCount = 0;
 			for ( int i = 0; i < a_Ads.Length; i++ ) {
-				unloadedCount += a_Ads[i].IsDoneLoading()?1:0;
+				doneCount += a_Ads[i].IsDoneLoading()?1:0;
 			}
-			if ( unloadedCount == a_Ads.Length ) {
+			if ( doneCount == a_Ads.Length ) {
 				Log ( "Done loading! b_Ready = true!" );
 				b_Loading = false;
 				i_CurrentBannerIdx = 0;
@@ -304,10 +304,10 @@ public partial class ADCP : MonoBehaviour {
 
 	public void ChangeBanner () {
 		bool change = false;
-		bool t = false;
+		bool wasShown = false;
 		if ( b_BannerShown ) {
 			ToggleBanner();
-			t = true;
+			wasShown = true;
 		}
 		// From the last index it wraps to the first provider with a loaded banner, which may be
 		// the same one.
@@ -330,7 +330,7 @@ public partial class ADCP : MonoBehaviour {
 			}
 		}
 		// The banner is shown again only if it was visible before the change.
-		if ( change && t ) {
+		if ( change && wasShown ) {
 			ToggleBanner();
 		}
 	}
