@@ -117,9 +117,8 @@ public class PanelGenerator : MonoBehaviour
 						indexX = Random.Range (0, 5);
 						indexY = Random.Range (0, 5);
 						if (a_Nums [indexX, indexY] == 0) {
-								// 4 is the bomb value; the clue code counts it rather than summing
-								// it.
-								a_Nums [indexX, indexY] = 4;
+								// The clue code counts bombs rather than summing them.
+								a_Nums [indexX, indexY] = (int)L_PANEL.BOMB;
 								tindex++;
 						}
 				}
@@ -127,7 +126,7 @@ public class PanelGenerator : MonoBehaviour
 				for (int i=0; i<5; i++) {
 						for (int j=0; j<5; j++) {
 								if (a_Nums [i, j] == 0) {
-										a_Nums [i, j] = 1;
+										a_Nums [i, j] = (int)L_PANEL.EMPTY;
 								}
 						}
 				}
@@ -179,12 +178,12 @@ public class PanelGenerator : MonoBehaviour
 								// Rows 0 and 1 hold the sum and bomb count for each second index;
 								// rows 2 and 3 hold them for each first index.
 								switch (a_Nums [j, i]) {
-								case 1:
-								case 2:
-								case 3:
+								case (int)L_PANEL.EMPTY:
+								case (int)L_PANEL.CR2:
+								case (int)L_PANEL.CR3:
 										sumY = sumY + a_Nums [j, i];
 										break;  
-								case 4:
+								case (int)L_PANEL.BOMB:
 										countY++;
 										break;
 								}
@@ -198,12 +197,12 @@ public class PanelGenerator : MonoBehaviour
 						countY = 0;
 						for (int j = 0; j < 5; j++) {
 								switch (a_Nums [i, j]) {
-								case 1:
-								case 2:
-								case 3:
+								case (int)L_PANEL.EMPTY:
+								case (int)L_PANEL.CR2:
+								case (int)L_PANEL.CR3:
 										sumY = sumY + a_Nums [i, j];
 										break;  
-								case 4:
+								case (int)L_PANEL.BOMB:
 										countY++;
 										break;
 								}

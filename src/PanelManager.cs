@@ -169,16 +169,16 @@ public class PanelManager : MonoBehaviour
 				
 				// i_NumTotals is a sum of values, not a tile count: two 2s and one 3 give 7.
 				// PanelClicked compares against the same sum.
-				if(a_Nums[r, c] == 2 || a_Nums[r, c] == 3)
+				if(a_Nums[r, c] == (int)PanelGenerator.L_PANEL.CR2 || a_Nums[r, c] == (int)PanelGenerator.L_PANEL.CR3)
 				{
 					i_NumTotals += a_Nums[r, c];
 				}
 				
-				if(a_Nums[r, c] == 2)
+				if(a_Nums[r, c] == (int)PanelGenerator.L_PANEL.CR2)
 				{
 					numCr2++;
 				}
-				else if(a_Nums[r, c] == 3)
+				else if(a_Nums[r, c] == (int)PanelGenerator.L_PANEL.CR3)
 				{
 					numCr3++;
 				}
