@@ -86,7 +86,7 @@ public class PanelManager : MonoBehaviour
 		{
 			go = NGUITools.AddChild(gameObject, go_SliderV);
 			go.transform.localPosition = pos;
-			go.name = "SlV_P" + 0 + "_C" + j2;
+			go.name = "SlV_P0_C" + j2;
 
 			SliderBH sl = go.GetComponent<SliderBH>();
 			sl.Setup(a_Sliders[0,j2], false, false);
@@ -103,7 +103,7 @@ public class PanelManager : MonoBehaviour
 		{
 			go = NGUITools.AddChild(gameObject, go_SliderV);
 			go.transform.localPosition = pos;
-			go.name = "SlV_B" + 0 + "_C" + j3;
+			go.name = "SlV_B0_C" + j3;
 
 			SliderBH sl = go.GetComponent<SliderBH>();
 			sl.Setup(a_Sliders[1,j3], false, true);
@@ -122,7 +122,7 @@ public class PanelManager : MonoBehaviour
 		{
 			go = NGUITools.AddChild(gameObject, go_SliderH);
 			go.transform.localPosition = pos;
-			go.name = "SlH_P" + 0 + "_F" + k;
+			go.name = "SlH_P0_F" + k;
 
 			SliderBH sl = go.GetComponent<SliderBH>();
 			sl.Setup(a_Sliders[2,k], true, false);
@@ -139,7 +139,7 @@ public class PanelManager : MonoBehaviour
 		{
 			go = NGUITools.AddChild(gameObject, go_SliderH);
 			go.transform.localPosition = pos;
-			go.name = "SlH_B" + 0 + "_F" + k;
+			go.name = "SlH_B0_F" + k;
 
 			SliderBH sl = go.GetComponent<SliderBH>();
 			sl.Setup(a_Sliders[3,k], true, true);
