@@ -37,14 +37,14 @@ public class DialogBH : UnityEngine.MonoBehaviour
 	public void Show(int _i) {
 		i_Intro = _i; 
 
-		// Intro values outside 0–4 leave i_DialogTotal unchanged from the last call.
+		// Topics outside these leave i_DialogTotal unchanged from the last call.
 		switch(_i)
 		{
-		case 0:	i_DialogTotal = 2;	break;
-		case 1:	i_DialogTotal = 1;	break;
-		case 2:	i_DialogTotal = 7; break;
-		case 3:	i_DialogTotal = 1;	break;
-		case 4:	i_DialogTotal = 2;	break;
+		case (int)DIALOGUE_TOPIC.DESCRIPTION:	i_DialogTotal = 2;	break;
+		case (int)DIALOGUE_TOPIC.FOUND_GATE:	i_DialogTotal = 1;	break;
+		case (int)DIALOGUE_TOPIC.ENTERING_GATE:	i_DialogTotal = 7; break;
+		case (int)DIALOGUE_TOPIC.ALLCLEAR:	i_DialogTotal = 1;	break;
+		case (int)DIALOGUE_TOPIC.ENDING:	i_DialogTotal = 2;	break;
 		}
 
 		for(int i = 0; i < this.l_Lines.Length; i++)

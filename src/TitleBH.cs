@@ -48,7 +48,7 @@ public class TitleBH : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Debug.Log("ShowDialog");
 		this.m_Dialog.Setup(this.gameObject, "DialogFeedback");
-		this.m_Dialog.Show(0);
+		this.m_Dialog.Show((int)DIALOGUE_TOPIC.DESCRIPTION);
 	}
 
 	private void DialogFeedback()
