@@ -1,8 +1,11 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
 /// Dialog box that types out pages of lines; each page needs one click to finish typing and another
 /// to advance.
 /// </summary>
-public class DialogBH : UnityEngine.MonoBehaviour
+public class DialogBH : MonoBehaviour
 {
 	public SDLine[] l_Lines;
 	public UISprite UI_Face;
@@ -10,26 +13,26 @@ public class DialogBH : UnityEngine.MonoBehaviour
 	public int linecount;
 	public bool b_FinishedText;
 
-	public UnityEngine.GameObject go_Target;
+	public GameObject go_Target;
 	public string functionName;
 
-	public UnityEngine.GameObject go_BG;
-	public UnityEngine.BoxCollider m_Box;
+	public GameObject go_BG;
+	public BoxCollider m_Box;
 
-	public UnityEngine.AudioClip a_Click;
-	public UnityEngine.AudioClip a_Exit;
+	public AudioClip a_Click;
+	public AudioClip a_Exit;
 
 	private int i_Intro;
 	private int i_DialogCount;
 	private int i_DialogTotal;
 
-	private System.Collections.Generic.List<string> lstr;
+	private List<string> lstr;
 
 	private void Awake() {
-		lstr = new System.Collections.Generic.List<string>();
+		lstr = new List<string>();
 	}
 
-	public void Setup(UnityEngine.GameObject go, string s) {
+	public void Setup(GameObject go, string s) {
 		go_Target = go;
 		functionName = s;
 	}

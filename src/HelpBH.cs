@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Three-tab help panel; only one tab panel is active at a time.
 /// </summary>
-public class HelpBH : UnityEngine.MonoBehaviour
+public class HelpBH : MonoBehaviour
 {
 	public UIPanel UI_N1;
 	public UIPanel UI_N2;
@@ -11,10 +13,10 @@ public class HelpBH : UnityEngine.MonoBehaviour
 	public ButtonBH BTN2;
 	public ButtonBH BTN3;
 
-	public UnityEngine.GameObject go_Target;
+	public GameObject go_Target;
 	public string functionName;
 
-	public UnityEngine.AudioClip a_Click;
+	public AudioClip a_Click;
 
 	private void Start()
 	{
@@ -22,14 +24,14 @@ public class HelpBH : UnityEngine.MonoBehaviour
 		this.BTN1.SetClicked(true, true);
 	}
 
-	public void Show(UnityEngine.GameObject _g, string _name)
+	public void Show(GameObject _g, string _name)
 	{
 		this.go_Target = _g;
 		this.functionName = _name;
 
 		// Moves the caller to x 1000 and brings this panel to x 0, swapping which one is on
 		// screen.
-		UnityEngine.Vector3 aux = this.go_Target.transform.localPosition;
+		Vector3 aux = this.go_Target.transform.localPosition;
 		aux.x = 1000f;
 		this.go_Target.transform.localPosition = aux;
 
@@ -71,7 +73,7 @@ public class HelpBH : UnityEngine.MonoBehaviour
 
 	public void BEXIT()
 	{
-		UnityEngine.Vector3 aux = this.transform.localPosition;
+		Vector3 aux = this.transform.localPosition;
 		aux.x = 1000f;
 		// Deactivates before moving back, so the panel is hidden at once.
 		this.transform.gameObject.SetActive(false);

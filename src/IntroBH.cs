@@ -1,14 +1,16 @@
+using UnityEngine;
+
 /// <summary>
 /// Music prompt: stores the choice, then fades to the title screen.
 /// </summary>
-public class IntroBH : UnityEngine.MonoBehaviour
+public class IntroBH : MonoBehaviour
 {
 	public FaderBH m_Fader;
 	public TitleBH m_Title;
 
 	public UILabel UI_Label;
 
-	public UnityEngine.AudioClip a_Click;
+	public AudioClip a_Click;
 
 	private void Awake()
 	{	}
@@ -26,7 +28,7 @@ public class IntroBH : UnityEngine.MonoBehaviour
 		this.m_Fader.Toggle(true);
 		
 		// The stored value 1 means music on and 0 means off.
-		UnityEngine.PlayerPrefs.SetInt("MusicState", 1);
+		PlayerPrefs.SetInt("MusicState", 1);
 		this.UI_Label.text = "— — —";
 		
 		Statics.PlaySound(this.gameObject, iTween.Hash("audioclip", this.a_Click));
@@ -40,7 +42,7 @@ public class IntroBH : UnityEngine.MonoBehaviour
 	{
 		m_Fader.Toggle(true);
 		
-		UnityEngine.PlayerPrefs.SetInt("MusicState", 0);
+		PlayerPrefs.SetInt("MusicState", 0);
 		this.UI_Label.text = "…\u00A0…\u00A0…";
 		
 		this.m_Title.gameObject.SetActive(true);

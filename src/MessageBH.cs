@@ -1,23 +1,25 @@
+using UnityEngine;
+
 /// <summary>
 /// Pop-up that scales open, holds, fades out, then collapses and notifies a target.
 /// </summary>
-public class MessageBH : UnityEngine.MonoBehaviour
+public class MessageBH : MonoBehaviour
 {
 	public static MessageBH Instance;
 	public UIPanel UI_Panel;
 	public UILabel UI_Label;
 
-	private UnityEngine.GameObject go_target;
+	private GameObject go_target;
 	private string functionName;
-	private UnityEngine.Vector3 v3aux;
+	private Vector3 v3aux;
 
 	private void Awake()
 	{
 		// The last instance to wake becomes Instance.
-		MessageBH.Instance = this;
+		Instance = this;
 	}
 
-	public void SetAndShow(string _str, UnityEngine.GameObject _go, string _msg)
+	public void SetAndShow(string _str, GameObject _go, string _msg)
 	{
 		this.UI_Label.text = _str;
 		this.go_target = _go;

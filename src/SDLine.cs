@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Typewriter line that reveals one character per tick and reports completion to its dialog.
 /// </summary>
-[UnityEngine.RequireComponent(typeof(UILabel))]
-public class SDLine : UnityEngine.MonoBehaviour
+[RequireComponent(typeof(UILabel))]
+public class SDLine : MonoBehaviour
 {
 	public DialogBH m_spcbh;
 
@@ -17,7 +19,7 @@ public class SDLine : UnityEngine.MonoBehaviour
 
 	public bool b_Active;
 	
-	public UnityEngine.AudioClip ltrsound;
+	public AudioClip ltrsound;
 
 	private void Start ()
 	{
@@ -60,10 +62,10 @@ public class SDLine : UnityEngine.MonoBehaviour
 		{
 			if(this.mOffset < this.mText.Length)
 			{
-				if(this.mNextChar <= UnityEngine.Time.time)
+				if(this.mNextChar <= Time.time)
 				{
 					// A minimum of 1 prevents division by zero; at 80, the delay is 0.0125 s.
-					this.charsPerSecond = UnityEngine.Mathf.Max(1, this.charsPerSecond);
+					this.charsPerSecond = Mathf.Max(1, this.charsPerSecond);
 
 					float delay = 1f / this.charsPerSecond;
 					char c = this.mText[this.mOffset];
@@ -72,7 +74,7 @@ public class SDLine : UnityEngine.MonoBehaviour
 					// 80.
 					if (c == '.' || c == '\n' || c == '!' || c == '?') delay *= 4f;
 
-					this.mNextChar = UnityEngine.Time.time + delay;
+					this.mNextChar = Time.time + delay;
 					this.mLabel.text = mText.Substring(0, ++mOffset);
 				}
 			}

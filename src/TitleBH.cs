@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Title menu that links the intro, help, dialog and game screens through fades.
 /// </summary>
-public class TitleBH : UnityEngine.MonoBehaviour
+public class TitleBH : MonoBehaviour
 {
 	public IntroBH m_Intro;
 	public FaderBH m_Fader;
@@ -11,13 +13,13 @@ public class TitleBH : UnityEngine.MonoBehaviour
 	
 	public ButtonBH BTN_Start;
 
-	public UnityEngine.AudioClip a_StartClick;
-	public UnityEngine.AudioClip a_Exit;
+	public AudioClip a_StartClick;
+	public AudioClip a_Exit;
 	
 	public DialogBH m_Dialog;
 	
-	public UnityEngine.GameObject go_Title;
-	public UnityEngine.GameObject go_Buttons;
+	public GameObject go_Title;
+	public GameObject go_Buttons;
 	
 	public void PrepareTitle()
 	{
@@ -30,7 +32,7 @@ public class TitleBH : UnityEngine.MonoBehaviour
 
 	public void StartTitle()
 	{
-		UnityEngine.Debug.Log("StartTitle");
+		Debug.Log("StartTitle");
 		// The fade-out begun at the start of a run ends after PrepareGC's Stop, leaving volume 0.
 		this.m_MC.setVolume(1f);
 		this.m_MC.Play();
@@ -46,7 +48,7 @@ public class TitleBH : UnityEngine.MonoBehaviour
 
 	private void ShowDialog()
 	{
-		UnityEngine.Debug.Log("ShowDialog");
+		Debug.Log("ShowDialog");
 		this.m_Dialog.Setup(this.gameObject, "DialogFeedback");
 		this.m_Dialog.Show((int)DIALOGUE_TOPIC.DESCRIPTION);
 	}
@@ -81,7 +83,7 @@ public class TitleBH : UnityEngine.MonoBehaviour
 		this.m_MC.Stop();
 
 		// Resets the title and buttons and moves this screen to y 2000 so it is ready to return.
-		UnityEngine.Vector3 aux = this.go_Title.transform.localPosition;
+		Vector3 aux = this.go_Title.transform.localPosition;
 		aux.x = 0f;
 		this.go_Title.transform.localPosition = aux;
 		aux = this.go_Buttons.transform.localPosition;
@@ -92,7 +94,7 @@ public class TitleBH : UnityEngine.MonoBehaviour
 		this.transform.localPosition = aux;
 
 		this.m_GC.gameObject.SetActive(true);
-		this.m_GC.transform.localPosition = UnityEngine.Vector3.zero;
+		this.m_GC.transform.localPosition = Vector3.zero;
 		// Fades back to clear and starts the game once it is visible.
 		this.m_Fader.SetupFadeTarget(this.m_GC.gameObject, "BeginFirstTime");
 		this.m_Fader.FadeTo(0f, 0.4f);
@@ -103,6 +105,6 @@ public class TitleBH : UnityEngine.MonoBehaviour
 	
 	private void DonateClicked()
 	{
-		UnityEngine.Application.ExternalEval("window.open('http://www.justgiving.com/gamesaid/','_blank')");
+		Application.ExternalEval("window.open('http://www.justgiving.com/gamesaid/','_blank')");
 	}
 }
