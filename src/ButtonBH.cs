@@ -78,8 +78,8 @@ public class ButtonBH : MonoBehaviour
                 // The tween starts at 80% of the box size. For a 200x60 box, it goes from 160x48
                 // back to 200x60.
                 this.v3_begin = this.v3_size * 0.8f;
-                iTween.ValueTo(this.UI_BG.gameObject, iTween.Hash(new object[] { "from", this.v3_begin, "to", this.v3_size, "time", 0.1f, 
-                    "onupdate", "OnClickAnim", "onupdatetarget", base.gameObject, "oncomplete", "OnClickFinish", "oncompletetarget", base.gameObject }));
+                iTween.ValueTo(this.UI_BG.gameObject, iTween.Hash("from", this.v3_begin, "to", this.v3_size, "time", 0.1f, 
+                    "onupdate", "OnClickAnim", "onupdatetarget", gameObject, "oncomplete", "OnClickFinish", "oncompletetarget", gameObject));
                 this.UI_BG.spriteName = this.sprName + "click";
             }
         }
