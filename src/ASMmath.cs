@@ -6,8 +6,7 @@ public class ASMmath {
 	/// Z defaults to 0, so a 2D point can be built from x and y alone.
 	/// </summary>
 	public static Vector3 V3 ( float _x, float _y , float _z = 0 ) {
-		Vector3 v3 = new Vector3(_x,_y,_z);
-		return v3;
+		return new Vector3(_x,_y,_z);
 	}
 
 	/// <summary>
@@ -15,8 +14,7 @@ public class ASMmath {
 	/// range.
 	/// </summary>
 	public static Color GetColor ( float r, float g, float b, float a = 255f ) {
-		Color c = new Color( r,g,b,a );
-		return c;
+		return new Color( r,g,b,a );
 	}
 
 	/// <summary>
@@ -24,13 +22,11 @@ public class ASMmath {
 	/// (1,0.5,0,1).
 	/// </summary>
 	public static Color GetFormattedColor ( float r, float g, float b, float a = 255f ) {
-		Color c = new Color( r,g,b,a );
-		return c / 255f;
+		return new Color( r,g,b,a ) / 255f;
 	}
 
 	public static Rect GetScreenRect () {
-		Rect tmpscreen = new Rect ( 0,0, Screen.width,Screen.height );
-		return tmpscreen;
+		return new Rect ( 0,0, Screen.width,Screen.height );
 	}
 
 	

@@ -19,8 +19,7 @@ public class CYRETIXConvert : MonoBehaviour {
 	/// </summary>
 	public static string STRfromT2D ( Texture2D _t2d ) {
 		byte[] imageBytes = _t2d.EncodeToJPG();
-		string base64Texture = Convert.ToBase64String(imageBytes);
-		return base64Texture;
+		return Convert.ToBase64String(imageBytes);
 	}
 
 }

@@ -31,7 +31,6 @@ public class YT_Convert : MonoBehaviour {
         byte[] t = _t2d.EncodeToJPG();
 
         // Encode to string
-        string s = System.Convert.ToBase64String(t);
-        return s;
+        return System.Convert.ToBase64String(t);
     }
 }
