@@ -22,14 +22,14 @@ public class DialogBH : MonoBehaviour
 	public AudioClip a_Click;
 	public AudioClip a_Exit;
 
-	private int i_Intro;
+	private int i_Topic;
 	private int i_DialogCount;
 	private int i_DialogTotal;
 
-	private List<string> lstr;
+	private List<string> l_PageText;
 
 	private void Awake() {
-		lstr = new List<string>();
+		l_PageText = new List<string>();
 	}
 
 	public void Setup(GameObject go, string s) {
@@ -38,7 +38,7 @@ public class DialogBH : MonoBehaviour
 	}
 
 	public void Show(int _i) {
-		i_Intro = _i; 
+		i_Topic = _i; 
 
 		// Topics outside these leave i_DialogTotal unchanged from the last call.
 		switch(_i)
@@ -70,13 +70,13 @@ public class DialogBH : MonoBehaviour
 		this.b_FinishedText = false;
 
 		// The page index i_DialogCount picks the face sprite and text from Statics.
-		this.UI_Face.spriteName = Statics.GetSpriteName(i_Intro, i_DialogCount);
-		this.lstr.Clear();
+		this.UI_Face.spriteName = Statics.GetSpriteName(i_Topic, i_DialogCount);
+		this.l_PageText.Clear();
 		// The returned list must hold at least as many strings as l_Lines, or indexing throws.
-		this.lstr = Statics.GetText(i_Intro, i_DialogCount);
+		this.l_PageText = Statics.GetText(i_Topic, i_DialogCount);
 		for(int i = 0; i < this.l_Lines.Length; i++)
 		{
-			l_Lines[i].SetText(lstr[i]);
+			l_Lines[i].SetText(l_PageText[i]);
 		}
 
 		// Only the first line starts; each finished line calls nextLine to start the next.
