@@ -96,8 +96,8 @@ public class StageClearedBH : MonoBehaviour
 		UI_Nums[3].text = totalsc.ToString();
 
 		string bonSTR = (b_Bonus) ? " Perfect!":string.Empty;
-		string passedtime = "LVL " + currLvl + " | Time: " + str + " | Panels: " + pnum + bonSTR;
-		AnalyticsBH.SendEvent("LevelComplete", passedtime, string.Empty, 0);
+		string summary = "LVL " + currLvl + " | Time: " + str + " | Panels: " + pnum + bonSTR;
+		AnalyticsBH.SendEvent("LevelComplete", summary, string.Empty, 0);
 	}
 
 	public void SetupEnding(int min, int sec, int score)
@@ -124,8 +124,8 @@ public class StageClearedBH : MonoBehaviour
 		
 		F_Nums[1].text = score.ToString();
 
-		string passedtime = "Time: " + str + " | Final Score: " + score;
-		AnalyticsBH.SendEvent("GameClear", passedtime, string.Empty, 0);
+		string summary = "Time: " + str + " | Final Score: " + score;
+		AnalyticsBH.SendEvent("GameClear", summary, string.Empty, 0);
 	}
 
 	public void ShowWindow()
