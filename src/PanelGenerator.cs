@@ -97,7 +97,7 @@ public class PanelGenerator : MonoBehaviour
 				sumaTotal = Random.Range (minN, maxN + 1);
 
 				l_N23 = new List<int> ();
-				sort2n3 ();
+				pick2n3 ();
 
 				while (tindex < l_N23.Count) {
 						indexX = Random.Range (0, 5);
@@ -132,7 +132,7 @@ public class PanelGenerator : MonoBehaviour
 				}
 		}
 
-		static void sort2n3 ()
+		static void pick2n3 ()
 		{
 
 				int r, rcount = 0;
