@@ -28,7 +28,7 @@ public class IntroBH : MonoBehaviour
 		this.m_Fader.Toggle(true);
 		
 		// The stored value 1 means music on and 0 means off.
-		PlayerPrefs.SetInt("MusicState", 1);
+		PlayerPrefs.SetInt("MusicState", (int)ON_OFF.ON);
 		this.UI_Label.text = "— — —";
 		
 		Statics.PlaySound(this.gameObject, iTween.Hash("audioclip", this.a_Click));
@@ -42,7 +42,7 @@ public class IntroBH : MonoBehaviour
 	{
 		m_Fader.Toggle(true);
 		
-		PlayerPrefs.SetInt("MusicState", 0);
+		PlayerPrefs.SetInt("MusicState", (int)ON_OFF.OFF);
 		this.UI_Label.text = "…\u00A0…\u00A0…";
 		
 		this.m_Title.gameObject.SetActive(true);

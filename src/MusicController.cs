@@ -15,7 +15,7 @@ public class MusicController : MonoBehaviour
 
 	protected virtual void Start()
 	{
-		b_MusicON = (PlayerPrefs.GetInt("MusicState") == 1);
+		b_MusicON = (PlayerPrefs.GetInt("MusicState") == (int)ON_OFF.ON);
 	}
 
 	public void Play()
@@ -47,7 +47,7 @@ public class MusicController : MonoBehaviour
 	
 	private void DoubleCheck()
 	{
-		b_MusicON = (PlayerPrefs.GetInt("MusicState", 0) == 1);
+		b_MusicON = (PlayerPrefs.GetInt("MusicState", 0) == (int)ON_OFF.ON);
 	}
 
 	public void doPitchDown()

@@ -14,7 +14,7 @@ public class Options : MonoBehaviour {
 		Instance = this;
 		// MusicState 1 means on, as the music prompt stores it; AudioState 0 means on, so a missing
 		// key leaves sound enabled.
-		ui_Music.spriteName = (PlayerPrefs.GetInt("MusicState",0) == 1) ? "musicON" : "musicOFF";
+		ui_Music.spriteName = (PlayerPrefs.GetInt("MusicState",0) == (int)ON_OFF.ON) ? "musicON" : "musicOFF";
 		ui_SFX.spriteName = (PlayerPrefs.GetInt("AudioState",0) == 0) ? "soundON" : "soundOFF";
 		
 		St.Log("AudioState is "+PlayerPrefs.GetInt("AudioState",0));
@@ -46,13 +46,13 @@ public class Options : MonoBehaviour {
 	private void BTN_Music() {
 		
 		int m = PlayerPrefs.GetInt("MusicState",0);
-		PlayerPrefs.SetInt("MusicState", m == 0 ? 1 : 0);
+		PlayerPrefs.SetInt("MusicState", m == (int)ON_OFF.OFF ? (int)ON_OFF.ON : (int)ON_OFF.OFF);
 		// Re-reads the stored value so the sprite and music state follow what was actually saved.
 		m = PlayerPrefs.GetInt("MusicState",0);
 		
-		MusicStore.Toggle(m == 1);
+		MusicStore.Toggle(m == (int)ON_OFF.ON);
 		
-		ui_Music.spriteName = (m == 1) ? "musicON" : "musicOFF";
+		ui_Music.spriteName = (m == (int)ON_OFF.ON) ? "musicON" : "musicOFF";
 		AudioStore.PlayS("TITLE", "BTNclick", 1, 0);		
 	}
 	
